@@ -1,0 +1,79 @@
+// Stand-in for the phone's page classes (Microsoft.Phone.Controls): only the members the game calls.
+// The frame finds a page by the path of its .xaml, which WindowsPhone.targets embeds in the app.
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Navigation;
+using System.Xml.Linq;
+
+namespace Microsoft.Phone.Controls
+{
+    public class PhoneApplicationPage : FrameworkElement
+    {
+        public NavigationService NavigationService { get; internal set; }
+
+        public event EventHandler<CancelEventArgs> BackKeyPress;
+
+        protected internal virtual void OnNavigatedTo(NavigationEventArgs e)
+        {
+        }
+
+        protected internal virtual void OnNavigatedFrom(NavigationEventArgs e)
+        {
+        }
+
+        internal void OnBackKeyPress()
+        {
+            BackKeyPress?.Invoke(this, new CancelEventArgs());
+        }
+    }
+
+    public class PhoneApplicationFrame : FrameworkElement
+    {
+        private Uri pending;
+
+        /// <summary>The page shown now.</summary>
+        public object Content { get; private set; }
+
+        /// <summary>As on the phone, the navigation completes after the event that asked for it.</summary>
+        public bool Navigate(Uri source)
+        {
+            pending = source;
+            return true;
+        }
+
+        internal void CompleteNavigation()
+        {
+            while (pending != null)
+            {
+                Uri uri = pending;
+                pending = null;
+                PhoneApplicationPage page = CreatePage(uri.OriginalString);
+                var e = new NavigationEventArgs(uri);
+                (Content as PhoneApplicationPage)?.OnNavigatedFrom(e);
+                Content = page;
+                page.NavigationService = new NavigationService(this);
+                Console.WriteLine("page: " + uri.OriginalString);
+                page.Layout(480, 800);
+                page.OnNavigatedTo(e);
+            }
+        }
+
+        private static PhoneApplicationPage CreatePage(string path)
+        {
+            if (!path.StartsWith("/"))
+                path = "/" + path;
+            Assembly app = Application.Current.GetType().Assembly;
+            Stream xaml = app.GetManifestResourceStream(path);
+            if (xaml == null)
+                throw new InvalidOperationException("Navigation failed: no XAML file at " + path);
+            string className;
+            using (xaml)
+                className = (string)XDocument.Load(xaml).Root.Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
+            ConstructorInfo constructor = app.GetType(className, true).GetConstructor(Type.EmptyTypes);
+            return (PhoneApplicationPage)constructor.Invoke(BindingFlags.DoNotWrapExceptions, null, null, null);
+        }
+    }
+}
