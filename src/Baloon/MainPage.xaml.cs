@@ -1,4 +1,3 @@
-using Baloon.Resources;
 using Microsoft.Phone.Controls;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
