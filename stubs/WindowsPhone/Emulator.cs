@@ -29,6 +29,12 @@ namespace WindowsPhone
             get { return (PhoneApplicationPage)Frame.Content; }
         }
 
+        /// <summary>The current page's elements that have an x:Name.</summary>
+        public static IEnumerable<FrameworkElement> NamedElements
+        {
+            get { return Page.names.Values.OfType<FrameworkElement>(); }
+        }
+
         /// <summary>What the last finished frame drew.</summary>
         public static IReadOnlyList<Sprite> LastFrame { get; internal set; } = new Sprite[0];
 

@@ -50,12 +50,13 @@ namespace Microsoft.Phone.Controls
             {
                 Uri uri = pending;
                 pending = null;
-                PhoneApplicationPage page = CreatePage(uri.OriginalString);
+                string path = uri.OriginalString.StartsWith("/") ? uri.OriginalString : "/" + uri.OriginalString;
+                PhoneApplicationPage page = CreatePage(path);
                 var e = new NavigationEventArgs(uri);
                 (Content as PhoneApplicationPage)?.OnNavigatedFrom(e);
                 Content = page;
                 page.NavigationService = new NavigationService(this);
-                Console.WriteLine("page: " + uri.OriginalString);
+                Console.WriteLine("page: " + path);
                 page.Layout(480, 800);
                 page.OnNavigatedTo(e);
             }
@@ -63,8 +64,6 @@ namespace Microsoft.Phone.Controls
 
         private static PhoneApplicationPage CreatePage(string path)
         {
-            if (!path.StartsWith("/"))
-                path = "/" + path;
             Assembly app = Application.Current.GetType().Assembly;
             Stream xaml = app.GetManifestResourceStream(path);
             if (xaml == null)
