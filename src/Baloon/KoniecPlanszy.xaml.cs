@@ -113,7 +113,7 @@ namespace Baloon
         #region MainPage_BackKeyPress
         private void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/WyborPlanszyTrial.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Game/WyborPlanszy.xaml", UriKind.Relative));
         }
         #endregion
         #region OnUpdate i na OnDraw
@@ -165,7 +165,7 @@ namespace Baloon
             {
                 click.Play();
             }
-            this.NavigationService.Navigate(new Uri("/WyborPlanszy.xaml", UriKind.Relative));
+            this.NavigationService.Navigate(new Uri("/Game/WyborPlanszy.xaml", UriKind.Relative));
         }
         #endregion
         #region dodaj chmury

@@ -190,7 +190,7 @@ namespace Baloon
             {
                 click.Play();
             }
-            NavigationService.Navigate(new Uri("/WyborPlanszy.xaml",
+            NavigationService.Navigate(new Uri("/Game/WyborPlanszy.xaml",
                    UriKind.Relative));
         }
 
