@@ -68,7 +68,7 @@ namespace Baloon
             InitializeComponent();
 
             licznikGwiazdek = 0;
-            licznikZlapanychGwiazdek = 0;
+            this.licznikZlapanychGwiazdek = 0;
 
             balon = new Balon();
             balon.pozycja = new Vector2(100, 40);
@@ -391,8 +391,10 @@ namespace Baloon
 
         private void Restart()
         {
-            // Rebuilding the blocks from the level text also brings back the stars already caught.
+            // Rebuilding the blocks from the level text also brings back the stars already caught,
+            // so their count starts again too.
             this.DodanieBlokowGry();
+            this.licznikZlapanychGwiazdek = 0;
 
             this.balon.pozycja = new Vector2(40, 40);
             // A restart gives the balloon a small downward starting speed, unlike the zero speed
