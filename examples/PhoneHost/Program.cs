@@ -37,7 +37,7 @@ while (Emulator.ClosedBy == null && (line = Console.ReadLine()) != null)
 
 static void Look()
 {
-    Console.WriteLine("page: " + Emulator.Page.GetType().FullName);
+    Console.WriteLine("shown: " + Emulator.Page.GetType().FullName);
     foreach (FrameworkElement element in Emulator.NamedElements)
     {
         if (element is Button button)
