@@ -39,11 +39,6 @@ namespace Microsoft.Xna.Framework
         {
             return new Vector2(a.X * scale, a.Y * scale);
         }
-
-        public override string ToString()
-        {
-            return "(" + X + ", " + Y + ")";
-        }
     }
 
     public struct Color
