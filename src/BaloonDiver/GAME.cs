@@ -125,6 +125,15 @@ namespace baloon
 		public const int IＢＬ＿左上 = 8;
 		public const int IＢＬ＿上昇 = 9;
 		public const int IＢＬ＿下降 = 10;
+		// Player.cs names the eight wind tiles as below.
+		public const int PARAM_WINDUP = IＢＬ＿上;
+		public const int PARAM_WINDUP_RIGHT = IＢＬ＿右上;
+		public const int PARAM_WINDRIGHT = IＢＬ＿右;
+		public const int PARAM_WINDDOWN_RIGHT = IＢＬ＿右下;
+		public const int PARAM_WINDDOWN = IＢＬ＿下;
+		public const int PARAM_WINDDOWN_LEFT = IＢＬ＿左下;
+		public const int PARAM_WINDLEFT = IＢＬ＿左;
+		public const int PARAM_WINDUP_LEFT = IＢＬ＿左上;
 		private const int IＣイベント＿通常着地 = 0;
 		private const int IＣイベント＿ＳＧゲット = 1;
 		private const int IＣイベント＿湖 = 2;
@@ -148,6 +157,15 @@ namespace baloon
 		public const int Iキー＿ページダウン = 4;
 		public const int Iキー＿ページアップ = 5;
 		public const int Iキー＿ポーズ = 6;
+		// KEYCONFIG.cs and MAPEDIT.cs name the key slots as below, and the error result as I_ERROR.
+		public const int I_CONFIG_OK = Iキー＿決定;
+		public const int I_CONFIG_CANCEL = Iキー＿キャンセル;
+		public const int I_CONFIG_REWIND = Iキー＿逆送り;
+		public const int I_CONFIG_FORWARD = Iキー＿順送り;
+		public const int I_CONFIG_PAGEDOWN = Iキー＿ページダウン;
+		public const int I_CONFIG_PAGEUP = Iキー＿ページアップ;
+		public const int I_CONFIG_PAUSE = Iキー＿ポーズ;
+		public const int I_ERROR = -1;
 		
 		public const int IＭＥ状態＿メイン = 1;
 		public const int IＭＥ状態＿ＢＬ選択 = 2;
