@@ -47,7 +47,7 @@ namespace baloon
 				
 				if(iゲーム状態 == I状態＿イベント)
 				{
-					EventMain();
+					EventMain(b決定);
 					// The start event leads to positioning, the clear event to the results.
 					if(bイベント終了フラグ && iイベント番号 == Iイベント＿スタート)
 					{
@@ -195,12 +195,12 @@ namespace baloon
 //----------------------------------------------------------------------------
 //	イベント処理
 //----------------------------------------------------------------------------
-		private static void EventMain()
+		private static void EventMain(bool b決定)
 		{
 			// A key wait ends with the confirm button; the script goes on after its "B".
 			if(bキーウェイトフラグ)
 			{
-				if((iエッジ入力 & kcキーコンフィグ.iキー[Iキー＿決定]) != 0)
+				if(b決定)
 				{
 					seＳＥ.FlagOn(IＳＥ＿決定);
 					bキーウェイトフラグ = false;
