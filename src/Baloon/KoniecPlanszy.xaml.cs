@@ -113,6 +113,8 @@ namespace Baloon
         #region MainPage_BackKeyPress
         private void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // The level select replaces the phone's own back navigation.
+            e.Cancel = true;
             NavigationService.Navigate(new Uri("/Game/WyborPlanszy.xaml", UriKind.Relative));
         }
         #endregion

@@ -135,8 +135,8 @@ namespace Baloon
 
         private void OnUpdate(object sender, GameTimerEventArgs e)
         {
-            // This subscribes again on every update, so the handler is attached many times; any
-            // one call throws.
+            // Removing before adding keeps one subscription, though this runs on every update.
+            BackKeyPress -= new EventHandler<CancelEventArgs>(MainPage_BackKeyPress);
             BackKeyPress += new EventHandler<CancelEventArgs>(MainPage_BackKeyPress);
             UpdateSprite(e);
         }

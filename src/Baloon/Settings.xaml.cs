@@ -92,15 +92,18 @@ namespace Baloon
         }
 
         /// <summary>
-        /// The back key navigates to the main page.
+        /// The back key navigates to the main page, in place of the phone's own back navigation.
         /// </summary>
         private void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 
         private void OnUpdate(object sender, GameTimerEventArgs e)
         {
+            // Removing before adding keeps one subscription, though this runs on every update.
+            this.BackKeyPress -= new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.MainPage_BackKeyPress);
             this.BackKeyPress += new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.MainPage_BackKeyPress);
             UpdateSprite(e);
         }

@@ -85,7 +85,11 @@ namespace WindowsPhone
 
         public static void Back()
         {
-            Run(Page.OnBackKeyPress);
+            Run(() =>
+            {
+                if (!Page.OnBackKeyPress())
+                    Frame.GoBack();
+            });
         }
 
         private static void Run(Action action)

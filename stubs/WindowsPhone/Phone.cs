@@ -1,6 +1,7 @@
 // Stand-in for the phone's page classes (Microsoft.Phone.Controls): only the members the game calls.
 // The frame finds a page by the path of its .xaml, which WindowsPhone.targets embeds in the app.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
@@ -24,15 +25,21 @@ namespace Microsoft.Phone.Controls
         {
         }
 
-        internal void OnBackKeyPress()
+        /// <summary>Raises BackKeyPress; true when a handler cancelled the phone's own Back.</summary>
+        internal bool OnBackKeyPress()
         {
-            BackKeyPress?.Invoke(this, new CancelEventArgs());
+            var e = new CancelEventArgs();
+            BackKeyPress?.Invoke(this, e);
+            return e.Cancel;
         }
     }
 
     public class PhoneApplicationFrame : FrameworkElement
     {
         private Uri pending;
+        private bool pendingIsBack;
+        private Uri current;
+        private readonly Stack<Uri> backStack = new Stack<Uri>();
 
         /// <summary>The page shown now.</summary>
         public object Content { get; private set; }
@@ -41,7 +48,18 @@ namespace Microsoft.Phone.Controls
         public bool Navigate(Uri source)
         {
             pending = source;
+            pendingIsBack = false;
             return true;
+        }
+
+        /// <summary>The phone's own Back: the page before replaces any navigation asked for; Back on
+        /// the first page closes the app.</summary>
+        internal void GoBack()
+        {
+            if (backStack.Count == 0)
+                throw new InvalidOperationException("Back on the first page closes the app.");
+            pending = backStack.Pop();
+            pendingIsBack = true;
         }
 
         internal void CompleteNavigation()
@@ -50,6 +68,9 @@ namespace Microsoft.Phone.Controls
             {
                 Uri uri = pending;
                 pending = null;
+                if (current != null && !pendingIsBack)
+                    backStack.Push(current);
+                current = uri;
                 string path = uri.OriginalString.StartsWith("/") ? uri.OriginalString : "/" + uri.OriginalString;
                 PhoneApplicationPage page = CreatePage(path);
                 var e = new NavigationEventArgs(uri);

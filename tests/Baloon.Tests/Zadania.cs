@@ -143,6 +143,11 @@ namespace Baloon.Tests
             DoKonca();
             Emulator.Back();
             Assert.IsType<WyborPlanszy>(Emulator.Page);
+
+            // Back on the level select reached from here goes to the menu, not back to this page.
+            Emulator.Tick(1);
+            Emulator.Back();
+            Assert.IsType<MainPage>(Emulator.Page);
         }
 
         [Fact]

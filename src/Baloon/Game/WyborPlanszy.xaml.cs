@@ -128,10 +128,11 @@ namespace Baloon.Game
 
         /// <summary>
         /// Back from this page always goes to MainPage, not to whatever page is below it in the
-        /// back stack.
+        /// back stack: the phone's own back navigation is cancelled.
         /// </summary>
         void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 
