@@ -339,18 +339,20 @@ namespace Baloon
                         Restart();
                     }
                     // Block number 2 is a star; it is counted and removed from the board when
-                    // caught.
-                    if (listaBlokow[i].nrBloku == 2)
+                    // caught, and the block that takes its index is checked next.
+                    else if (listaBlokow[i].nrBloku == 2)
                     {
                         if (Muzyka.Graj)
                             pointsSound.Play();
                         licznikZlapanychGwiazdek++;
                         listaBlokow.RemoveAt(i);
+                        i--;
                     }
                     // Block number 3 is the finish.
-                    if (listaBlokow[i].nrBloku == 3)
+                    else if (listaBlokow[i].nrBloku == 3)
                     {
                          SkonczeniePlanszy();
+                         return;
                     }
                 }   
             }
@@ -386,6 +388,8 @@ namespace Baloon
                 Levele.listaPunkowZaLevele[GamePage.numerLevelu] = OcenaZaPrzejsciePlanszy;
             }
 
+            // No more updates, so the finish is not reached again before the navigation completes.
+            timer.Stop();
             NavigationService.Navigate(new Uri("/KoniecPlanszy.xaml", UriKind.Relative));
         }       
 

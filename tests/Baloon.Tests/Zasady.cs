@@ -1,3 +1,4 @@
+using System.Linq;
 using Baloon.Game;
 using WindowsPhone;
 using Xunit;
@@ -22,6 +23,25 @@ namespace Baloon.Tests
 
             DoKonca();
             Assert.Equal(0, GamePage.OcenaZaPrzejsciePlanszy);
+        }
+
+        [Fact]
+        public void Gwiazdka_OstatniBlokPlanszy_ZebranaBezBledu()
+        {
+            // Level 1 rewritten to end with a star in the balloon's fall, at (100, 200).
+            string level1 = Levele.listaLeveli[1];
+            Levele.listaLeveli[1] = string.Concat(Enumerable.Repeat("0,", 245)) + "2";
+            try
+            {
+                Graj("btnLvl1");
+                Emulator.Tick(150);
+                Assert.Null(Emulator.ClosedBy);
+                Assert.Empty(Obrazki("gwiazda"));
+            }
+            finally
+            {
+                Levele.listaLeveli[1] = level1;
+            }
         }
 
         [Fact]
