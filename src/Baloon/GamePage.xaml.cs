@@ -129,6 +129,7 @@ namespace Baloon
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
             timer.Stop();
+            spriteBatch.Dispose();
 
             GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);
 

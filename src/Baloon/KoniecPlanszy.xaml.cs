@@ -104,6 +104,7 @@ namespace Baloon
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
         {
             timer.Stop();
+            spriteBatch.Dispose();
 
             SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(false);
 

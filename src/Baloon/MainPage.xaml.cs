@@ -122,6 +122,7 @@ namespace Baloon
             // Stops the timer before sharing mode is turned off so no draw runs without the
             // device.
             timer.Stop();
+            spriteBatch.Dispose();
             SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(false);
 
             base.OnNavigatedFrom(e);

@@ -85,6 +85,7 @@ namespace Baloon
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
             timer.Stop();
+            spriteBatch.Dispose();
 
             // Sharing is turned off on leaving, so the next page can enable it again.
             GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);

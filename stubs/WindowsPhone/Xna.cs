@@ -129,7 +129,7 @@ namespace Microsoft.Xna.Framework.Graphics
         }
     }
 
-    public class SpriteBatch
+    public class SpriteBatch : IDisposable
     {
         private readonly List<Sprite> frame = new List<Sprite>();
 
@@ -152,6 +152,10 @@ namespace Microsoft.Xna.Framework.Graphics
         public void End()
         {
             Emulator.LastFrame = frame.ToArray();
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -122,6 +122,7 @@ namespace Baloon.Game
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
         {
             timer.Stop();
+            spriteBatch.Dispose();
             GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);
             base.OnNavigatedFrom(e);
         }
