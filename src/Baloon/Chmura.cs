@@ -18,7 +18,9 @@ namespace Baloon
 
          public Chmura()
          {
-             losowanie = new Random();
+             // One generator for the whole game: clouds made in the same tick would share a
+             // time-based seed and move as one.
+             losowanie = Baloon.Game.KlasaPomocnicza.rn;
          }
 
         /// <summary>
