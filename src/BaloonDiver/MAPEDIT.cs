@@ -27,6 +27,7 @@ namespace baloon
 
         int i入力 = 0;               //現在の入力状態
         int iエッジ入力 = 0;         //この入力で切り替わった全入力状態
+        int i無効入力 = 0;           //離されるまで設置・撤去に使わない入力（メニューで押したままのボタン）
 
         int iカーソル位置 = 0;          //ポーズ画面のカーソル位置
         /// <summary>
@@ -69,6 +70,8 @@ namespace baloon
             // Block types run from 1 to 10; 0 is kept for removal.
             i選択ブロック	= 1;
             i状態           = 1;
+            //タイトルで押したままのボタンも離されるまで使わない
+            i無効入力       = -1;
 
             return 0;
         }
@@ -133,6 +136,9 @@ namespace baloon
 
                 //入力情報ビットを保存
                 i入力 = i現在の入力;
+
+                //離されたボタンは設置・撤去に使えるようにする
+                i無効入力 &= i入力;
 
                 //移動方向初期化
                 i左右フラグ = 0;
@@ -225,7 +231,7 @@ namespace baloon
                     }
 
                     //決定ボタンでブロック設置
-                    if ( ( i入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_OK] ) != 0 )
+                    if ( ( i入力 & ~i無効入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_OK] ) != 0 )
                     {
                         // The cursor's Y is the row index and X the column, matching the [row,
                         // column, layer] order used in the save file.
@@ -233,7 +239,7 @@ namespace baloon
                     }
 
                     //キャンセルボタンでブロック撤去
-                    if ((i入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_CANCEL]) != 0)
+                    if ((i入力 & ~i無効入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_CANCEL]) != 0)
                     {
                         iマップデータ[iカーソルＹ, iカーソルＸ, iカーソルＺ] = 0;
                     }
@@ -277,6 +283,7 @@ namespace baloon
                     if ((iエッジ入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_CANCEL]) != 0)
                     {
                         i状態 = 1;
+                        i無効入力 = i入力;
                     }
                     //決定ボタン
                     if ((iエッジ入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_OK]) != 0)
@@ -285,6 +292,7 @@ namespace baloon
                         if (iカーソル位置 == 0 )
                         {
                             i状態 = 1;
+                            i無効入力 = i入力;
                         }
                         //セーブしてタイトルに戻る
                         else if (iカーソル位置 == 1 )
@@ -579,7 +587,7 @@ namespace baloon
             string sLineData = string.Empty;
 
             //FileStreamは自動的に開放されない
-            System.IO.FileStream fs;
+            System.IO.FileStream fs = null;
             //FileStreamは自動的に開放したいのでスタックに積む
             System.IO.StreamWriter sw;
 
@@ -618,7 +626,11 @@ namespace baloon
             }
             catch (Exception e)
             {
-                // An exception after the file was opened leaves the writer unclosed.
+                // An exception after the file was opened closes it, so it is not left open and locked.
+                if (fs != null)
+                {
+                    fs.Close();
+                }
                 System.Windows.Forms.MessageBox.Show("ユーザーマップデータ書き込み失敗\n" + e.ToString(), "エラー");
                 return GAME.I_ERROR ;
             }
