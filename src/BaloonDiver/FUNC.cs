@@ -1,5 +1,5 @@
 using System;
-using DxLibDotNet;
+using DxLibDLL;
 using System.Windows.Forms;
 
 namespace baloon
