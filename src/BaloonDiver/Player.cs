@@ -18,9 +18,9 @@ namespace baloon
         double d落下速度 = 0;               //落下速度
         double d最高落下速度 = 0;           //実験用に最高落下速度チェック用に作成
 
-        bool[] b風船使用フラグ = new bool[5];   //風船使用中かどうか
-        int[] b風船カウンタ = new int[5];       //風船制御用カウンタ
-        double[] b風船加速度 = new double[5];   //風船の加速度
+        bool[] b風船使用フラグ = new bool[GAME.I最大風船数];   //風船使用中かどうか
+        int[] b風船カウンタ = new int[GAME.I最大風船数];       //風船制御用カウンタ
+        double[] b風船加速度 = new double[GAME.I最大風船数];   //風船の加速度
 
         //＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿
         //
@@ -81,14 +81,12 @@ namespace baloon
         {
             dＸ = wdＸ;
             dＹ = wdＹ;
-            // Height starts at 99999; Draw scales its gauge against the same value, so both must
-            // change together.
-            dＺ = 99999;
+            dＺ = GAME.I高度;
             // i上下フラグ is not reset here; MoveXY overwrites it on its next call.
             i左右フラグ = 0;
             d落下速度 = 0.0;
             d最高落下速度 = 0.0;
-            for ( int cnt = 0; cnt < 5 ; cnt++ ){
+            for ( int cnt = 0; cnt < GAME.I最大風船数 ; cnt++ ){
                 b風船使用フラグ[cnt] = false;
                 b風船カウンタ[cnt] = 0;
                 b風船加速度[cnt] = 0;
@@ -114,19 +112,19 @@ namespace baloon
             if ( i上下フラグ != 0 && i左右フラグ != 0 )
             {
                 //縦横どちらも移動するとき
-                dＸ移動量 += 2.0 * i左右フラグ / Math.Sqrt(2.0);
-                dＹ移動量 += 2.0 * i上下フラグ / Math.Sqrt(2.0);
+                dＸ移動量 += GAME.DＰ移動速度 * i左右フラグ / Math.Sqrt(2.0);
+                dＹ移動量 += GAME.DＰ移動速度 * i上下フラグ / Math.Sqrt(2.0);
             }
             else
             {
                 //片方だけ移動するとき
-                dＸ移動量 += 2.0 * i左右フラグ;
-                dＹ移動量 += 2.0 * i上下フラグ;
+                dＸ移動量 += GAME.DＰ移動速度 * i左右フラグ;
+                dＹ移動量 += GAME.DＰ移動速度 * i上下フラグ;
             }
 
             //移動先が有効化のチェック
-            if (dＸ + dＸ移動量 - 32 > 0 && dＸ + dＸ移動量 + 32 < 600 &&
-                dＹ + dＹ移動量 - 32 > 0 && dＹ + dＹ移動量 + 32 < 600 )
+            if (dＸ + dＸ移動量 - GAME.IＰＣＨサイズ > 0 && dＸ + dＸ移動量 + GAME.IＰＣＨサイズ < GAME.I画面幅 &&
+                dＹ + dＹ移動量 - GAME.IＰＣＨサイズ > 0 && dＹ + dＹ移動量 + GAME.IＰＣＨサイズ < GAME.I画面高 )
             {
                 // The move is all or nothing: if the target would come within 32 of an edge,
                 // neither axis moves, even along a wall.
@@ -147,7 +145,7 @@ namespace baloon
             d落下速度 += 0.16333333333333336;
 
             //風船の動作
-            for (int cnt = 0; cnt < 5; cnt++)
+            for (int cnt = 0; cnt < GAME.I最大風船数; cnt++)
             {
                 // Each balloon's lift grows by 0.018 every 10 frames up to frame 60, a peak of
                 // 0.108, and it is taken off the speed every frame while the balloon is in use.
@@ -155,12 +153,12 @@ namespace baloon
                 {
                     // Past 60 the counter stops, so lift stays at its last value. BurstBaloon sets
                     // 60 with lift 0, leaving a slot that counts as in use but adds nothing.
-                    if (b風船カウンタ[cnt] < 60)
+                    if (b風船カウンタ[cnt] < GAME.I最大風船カウンタ)
                     {
                         b風船カウンタ[cnt]++;   //風船制御用カウンタを進める
                         if (b風船カウンタ[cnt] % 10 == 0)
                         {
-                            b風船加速度[cnt] += 0.018;
+                            b風船加速度[cnt] += GAME.I風船増加加速度;
                         }
                     }
 
@@ -174,11 +172,11 @@ namespace baloon
             d落下速度 += MoveWindZ();
 
             //プレイヤー速度が５以下なら設定
-            if (d落下速度 < 5 )
+            if (d落下速度 < GAME.D最低落下速度 )
             {
                 // Speed never drops below 5, so no number of balloons or upward wind can stop the
                 // fall or make the player rise.
-                d落下速度 = 5;
+                d落下速度 = GAME.D最低落下速度;
             }
 
             // The peak speed is taken after the clamp, so it is always at least 5.
@@ -255,19 +253,19 @@ namespace baloon
             if (i移動方向Ｙ != 0 && i移動方向Ｘ != 0)
             {
                 //縦横どちらも移動するとき
-                dＸ移動量 += 1.5 * i移動方向Ｘ / Math.Sqrt(2.0);
-                dＹ移動量 += 1.5 * i移動方向Ｙ / Math.Sqrt(2.0);
+                dＸ移動量 += GAME.D風速 * i移動方向Ｘ / Math.Sqrt(2.0);
+                dＹ移動量 += GAME.D風速 * i移動方向Ｙ / Math.Sqrt(2.0);
             }
             else
             {
                 //片方だけ移動するとき
-                dＸ移動量 += 1.5 * i移動方向Ｘ;
-                dＹ移動量 += 1.5 * i移動方向Ｙ;
+                dＸ移動量 += GAME.D風速 * i移動方向Ｘ;
+                dＹ移動量 += GAME.D風速 * i移動方向Ｙ;
             }
 
             //移動先が有効化のチェック
-            if (dＸ + dＸ移動量 - 32 > 0 && dＸ + dＸ移動量 + 32 < 600 &&
-                dＹ + dＹ移動量 - 32 > 0 && dＹ + dＹ移動量 + 32 < 600)
+            if (dＸ + dＸ移動量 - GAME.IＰＣＨサイズ > 0 && dＸ + dＸ移動量 + GAME.IＰＣＨサイズ < GAME.I画面幅 &&
+                dＹ + dＹ移動量 - GAME.IＰＣＨサイズ > 0 && dＹ + dＹ移動量 + GAME.IＰＣＨサイズ < GAME.I画面高)
             {
                 // Same edge rule as MoveXY: if the target is too close to a border, the whole push
                 // is dropped.
@@ -288,9 +286,9 @@ namespace baloon
             // builds up because speed persists.
             switch ( GAME.GetChipParam ( dＸ , dＹ , dＺ ) )
             {
-                case 9:
+                case GAME.IＢＬ＿上昇:
                     return -0.15;
-                case 10:
+                case GAME.IＢＬ＿下降:
                     return 0.15;
             }
 
@@ -305,7 +303,7 @@ namespace baloon
         public void SwellBaloon()
         {
             //風船が5個使われてたら何もしない
-            for ( int cnt = 0; cnt < 5 ; cnt++ )
+            for ( int cnt = 0; cnt < GAME.I最大風船数 ; cnt++ )
             {
                 // The first free slot is used, so at most five balloons; once all are flagged,
                 // nothing happens.
@@ -316,7 +314,7 @@ namespace baloon
                     b風船使用フラグ[cnt] = true;    //風船使用中にする
                     b風船カウンタ[cnt] = 0;         //カウンタを初期化
                     b風船加速度[cnt] = 0.0;         //加速度を初期化
-                    GAME.seＳＥ.FlagOn(2);
+                    GAME.seＳＥ.FlagOn(GAME.IＳＥ＿風船膨張);
                     break;
                 }
             }
@@ -329,16 +327,16 @@ namespace baloon
         //＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿
         public void BurstBaloon()
         {
-            for ( int cnt = 0; cnt < 5 ; cnt++ )
+            for ( int cnt = 0; cnt < GAME.I最大風船数 ; cnt++ )
             {
                 // Lift is 0 for the first 9 frames after inflating, so a fresh balloon cannot be
                 // burst yet; after bursting, lift 0 keeps the slot from matching again.
                 if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0 )
                 {
                     // Counter 60 blocks further lift growth, so the slot stays spent.
-                    b風船カウンタ[cnt] = 60;   //風船制御用カウンタを上限にして風船を破裂させる
+                    b風船カウンタ[cnt] = GAME.I最大風船カウンタ;   //風船制御用カウンタを上限にして風船を破裂させる
                     b風船加速度[cnt] = 0;                   //風船加速度をリセット
-                    GAME.seＳＥ.FlagOn(3);
+                    GAME.seＳＥ.FlagOn(GAME.IＳＥ＿風船破裂);
                     break;
                 }
             }
@@ -390,8 +388,8 @@ namespace baloon
 
             //プレイヤー描画
             DxLibDLL.DX.DrawGraph ( 
-                (int)( dＸ - 32 ) , 
-                (int)( dＹ - 32 ) , 
+                (int)( dＸ - GAME.IＰＣＨサイズ ) , 
+                (int)( dＹ - GAME.IＰＣＨサイズ ) , 
                 GAME.iプレイヤーＧＨ[ iプレイヤー向き , iプレイヤーフレーム ] , 
                 DxLibDLL.DX.TRUE);
 
@@ -399,7 +397,7 @@ namespace baloon
             i使ってる風船数 = 0;
             // Balloons still at lift 0, whether just inflated or burst, are neither counted nor
             // drawn.
-            for (int cnt = 0; cnt < 5; cnt++)
+            for (int cnt = 0; cnt < GAME.I最大風船数; cnt++)
             {
                 if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0)
                 {
@@ -417,7 +415,7 @@ namespace baloon
             }
 
             //プレイヤーの高さによりＹ座標を決める
-            i風船Ｙ座標 = (int)( 200.0 + 300.0 * ( 99999 - dＺ ) / 99999 );
+            i風船Ｙ座標 = (int)( 200.0 + GAME.I高度計長 * ( GAME.I高度 - dＺ ) / GAME.I高度 );
 
             //落下速度表示（風船）
             DxLibDLL.DX.DrawGraph(
@@ -427,13 +425,13 @@ namespace baloon
                 DxLibDLL.DX.TRUE);
 
             // The balloon index picks both the offset around the player and the graphic.
-            for (int cnt = 0; cnt < 5; cnt++)
+            for (int cnt = 0; cnt < GAME.I最大風船数; cnt++)
             {
                 if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0)
                 {
                     DxLibDLL.DX.DrawGraph(
-                        (int)(dＸ + GAME.I風船Ｘ[ cnt ] - 16),
-                        (int)(dＹ + GAME.I風船Ｙ[ cnt ] - 16 ),
+                        (int)(dＸ + GAME.I風船Ｘ[ cnt ] - GAME.I風船Ｈサイズ),
+                        (int)(dＹ + GAME.I風船Ｙ[ cnt ] - GAME.I風船Ｈサイズ ),
                         GAME.i風船ＧＨ[ cnt ],
                         DxLibDLL.DX.TRUE);
                     //落下速度表示（風船）
