@@ -11,15 +11,12 @@ namespace baloon
     {
 
         //マップデータ
-        public int[,,] iマップデータ = new int[10, 10, 10];
+        public int[,,] iマップデータ = new int[GAME.Iマップ高, GAME.Iマップ幅, GAME.Iマップ層];
 
         int iカーソルＸ = 0;
         int iカーソルＹ = 0;
         int iカーソルＺ = 0;
         int i選択ブロック = 0;
-        /// <summary>
-        /// i状態 1 means editing and 9 the pause menu.
-        /// </summary>
         int i状態 = 0;
 
         int i入力カウンタ = 0;               //スイッチ用カウンタ
@@ -69,7 +66,7 @@ namespace baloon
             iカーソルＺ		= 9;
             // Block types run from 1 to 10; 0 is kept for removal.
             i選択ブロック	= 1;
-            i状態           = 1;
+            i状態           = GAME.IＭＥ状態＿メイン;
             //タイトルで押したままのボタンも離されるまで使わない
             i無効入力       = -1;
 
@@ -112,7 +109,7 @@ namespace baloon
 
 
                 //１／６０が経過してないときループ
-                while (DxLibDLL.DX.GetNowCount() - i現在時刻 < 1000.0 / 60 )
+                while (DxLibDLL.DX.GetNowCount() - i現在時刻 < GAME.D１フレーム時間 )
                 {
                 }
 
@@ -146,7 +143,7 @@ namespace baloon
 
                 //上移動エッジか連打中なら
                 if ( ( iエッジ入力 & DxLibDLL.DX.PAD_INPUT_UP   ) != 0  || 
-                     ( i入力 & DxLibDLL.DX.PAD_INPUT_UP         ) != 0 && i入力カウンタ > 10 )
+                     ( i入力 & DxLibDLL.DX.PAD_INPUT_UP         ) != 0 && i入力カウンタ > GAME.I入力時間 )
                 {
                         i入力カウンタ = 0;
                         i上下フラグ--;
@@ -154,7 +151,7 @@ namespace baloon
 
                 //下移動エッジか連打中なら
                 if ( ( iエッジ入力 & DxLibDLL.DX.PAD_INPUT_DOWN    ) != 0 ||
-                     ( i入力 & DxLibDLL.DX.PAD_INPUT_DOWN          ) != 0 && i入力カウンタ > 10 )
+                     ( i入力 & DxLibDLL.DX.PAD_INPUT_DOWN          ) != 0 && i入力カウンタ > GAME.I入力時間 )
                 {
                         i入力カウンタ = 0;
                         i上下フラグ++;
@@ -162,7 +159,7 @@ namespace baloon
 
                 //左移動エッジか連打中なら
                 if ( ( iエッジ入力 & DxLibDLL.DX.PAD_INPUT_LEFT    ) != 0 ||
-                     ( i入力 & DxLibDLL.DX.PAD_INPUT_LEFT          ) != 0 && i入力カウンタ > 10 )
+                     ( i入力 & DxLibDLL.DX.PAD_INPUT_LEFT          ) != 0 && i入力カウンタ > GAME.I入力時間 )
                 {
                         i入力カウンタ = 0;
                         i左右フラグ--;
@@ -170,14 +167,14 @@ namespace baloon
 
                 //右移動エッジか連打中なら
                 if ( ( iエッジ入力 & DxLibDLL.DX.PAD_INPUT_RIGHT    ) != 0 ||
-                     ( i入力 & DxLibDLL.DX.PAD_INPUT_RIGHT          ) != 0 && i入力カウンタ > 10 )
+                     ( i入力 & DxLibDLL.DX.PAD_INPUT_RIGHT          ) != 0 && i入力カウンタ > GAME.I入力時間 )
                 {
                         i入力カウンタ = 0;
                         i左右フラグ++;
                 }
 
 
-                if ( i状態 == 1)
+                if ( i状態 == GAME.IＭＥ状態＿メイン)
                 {
                     //カーソルのＹ座標を動かす
                     if (i上下フラグ != 0 && iカーソルＹ + i上下フラグ >= 0 && iカーソルＹ + i上下フラグ <= 9 )
@@ -241,20 +238,20 @@ namespace baloon
                     //キャンセルボタンでブロック撤去
                     if ((i入力 & ~i無効入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_CANCEL]) != 0)
                     {
-                        iマップデータ[iカーソルＹ, iカーソルＸ, iカーソルＺ] = 0;
+                        iマップデータ[iカーソルＹ, iカーソルＸ, iカーソルＺ] = GAME.IＢＬ＿空;
                     }
 
                     //ポーズボタンでポーズ
                     if ((iエッジ入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_PAUSE] ) != 0 )
                     {
                         // Entering pause always resets the menu cursor to "return to editor".
-                        i状態 = 9;
+                        i状態 = GAME.IＭＥ状態＿メニュー;
                         iカーソル位置 = 0;
                         i最大カーソル位置 = 2;
                     }
 
                 }
-                else if ( i状態 == 9 )
+                else if ( i状態 == GAME.IＭＥ状態＿メニュー )
                 {
                     //↓ボタンで下にカーソル移動
                     if ((iエッジ入力 & DxLibDLL.DX.PAD_INPUT_DOWN) != 0)
@@ -265,7 +262,7 @@ namespace baloon
                             iカーソル位置 = 0;
                         }
                         //カーソルSE再生
-                        GAME.seＳＥ.FlagOn(0);
+                        GAME.seＳＥ.FlagOn(GAME.IＳＥ＿セレクト);
 
                     }
                     //↑ボタンで上にカーソル移動
@@ -277,12 +274,12 @@ namespace baloon
                             iカーソル位置 = i最大カーソル位置;
                         }
                         //カーソルSE再生
-                        GAME.seＳＥ.FlagOn(0);
+                        GAME.seＳＥ.FlagOn(GAME.IＳＥ＿セレクト);
                     }
                     //キャンセルボタンでゲーム再開
                     if ((iエッジ入力 & GAME.kcキーコンフィグ.iキー[GAME.I_CONFIG_CANCEL]) != 0)
                     {
-                        i状態 = 1;
+                        i状態 = GAME.IＭＥ状態＿メイン;
                         i無効入力 = i入力;
                     }
                     //決定ボタン
@@ -291,7 +288,7 @@ namespace baloon
                         //ゲーム再開選択中ならゲームモードに戻る
                         if (iカーソル位置 == 0 )
                         {
-                            i状態 = 1;
+                            i状態 = GAME.IＭＥ状態＿メイン;
                             i無効入力 = i入力;
                         }
                         //セーブしてタイトルに戻る
@@ -314,7 +311,7 @@ namespace baloon
                             bタイトルに戻る = true;
                         }
                         //決定SE再生
-                        GAME.seＳＥ.FlagOn(1);
+                        GAME.seＳＥ.FlagOn(GAME.IＳＥ＿決定);
                     }
                 }
 
@@ -364,23 +361,23 @@ namespace baloon
 
             //ゲーム画面
             DxLibDLL.DX.DrawGraph(
-                600,
-                0,
-                GAME.i汎用ＧＨ[2],
+                GAME.I枠ベースＸ,
+                GAME.I枠ベースＹ,
+                GAME.i汎用ＧＨ[GAME.IＧＨ汎＿枠],
                 DxLibDLL.DX.TRUE);
 
             //マップ表示
-            for (cnt = 0; cnt < 10; cnt++)
+            for (cnt = 0; cnt < GAME.Iマップ高; cnt++)
             {
-                for (cnt2 = 0; cnt2 < 10; cnt2++)
+                for (cnt2 = 0; cnt2 < GAME.Iマップ幅; cnt2++)
                 {
                     // Only the layer under the cursor is drawn, with each cell 60 pixels square,
                     // giving a 600 pixel field.
-                    if (iマップデータ[ cnt , cnt2 , iカーソルＺ] != 0)
+                    if (iマップデータ[ cnt , cnt2 , iカーソルＺ] != GAME.IＢＬ＿空)
                     {
                         DxLibDLL.DX.DrawGraph ( 
-                            cnt2 * 60 , 
-                            cnt  * 60 , 
+                            cnt2 * GAME.Iチップサイズ , 
+                            cnt  * GAME.Iチップサイズ , 
                             GAME.iブロックＧＨ[ iマップデータ[cnt,cnt2,iカーソルＺ] ] , 
                             DxLibDLL.DX.TRUE);
                     }
@@ -388,13 +385,13 @@ namespace baloon
             }
 
             //選択ブロック表示
-            if (i選択ブロック != 0 )
+            if (i選択ブロック != GAME.IＢＬ＿空 )
             {
                 if ( i時間カウンタ < 30 )
                 {
                     DxLibDLL.DX.DrawGraph ( 
-                        iカーソルＸ * 60 ,
-                        iカーソルＹ * 60 , 
+                        iカーソルＸ * GAME.Iチップサイズ ,
+                        iカーソルＹ * GAME.Iチップサイズ , 
                         GAME.iブロックＧＨ[ i選択ブロック ] ,
                         DxLibDLL.DX.TRUE);
                 }
@@ -402,19 +399,19 @@ namespace baloon
 
             //カーソル表示
             DxLibDLL.DX.DrawGraph (
-                iカーソルＸ * 60 , 
-                iカーソルＹ * 60 ,
-                GAME.i汎用ＧＨ[4],
+                iカーソルＸ * GAME.Iチップサイズ , 
+                iカーソルＹ * GAME.Iチップサイズ ,
+                GAME.i汎用ＧＨ[GAME.IＧＨ汎＿カーソル],
                 DxLibDLL.DX.TRUE);
 
             //現在の高さ表示
             DxLibDLL.DX.DrawGraph(
                     668 ,
-                    200 + 300 * ( 9 - iカーソルＺ ) / 9 ,
+                    200 + GAME.I高度計長 * ( 9 - iカーソルＺ ) / 9 ,
                     GAME.iプレイヤーＧＨ[3, 0],
                     DxLibDLL.DX.TRUE);
 
-            if ( i状態 == 9 )
+            if ( i状態 == GAME.IＭＥ状態＿メニュー )
             {
                 // The menu background is drawn at half opacity; blending must be reset before the
                 // text or that would be translucent too.
@@ -425,7 +422,7 @@ namespace baloon
                     250,
                     500,
                     400,
-                    GAME.i汎用ＧＨ[1],
+                    GAME.i汎用ＧＨ[GAME.IＧＨ汎＿汎用窓],
                     DxLibDLL.DX.TRUE);
 
                 //ブレンドモードを元に戻す
@@ -491,9 +488,9 @@ namespace baloon
             int i面 = 0;
 
             //マップデータ初期化（０）
-            for (i面 = 0; i面 < 10; i面++)
+            for (i面 = 0; i面 < GAME.Iマップ層; i面++)
             {
-                for (i行 = 0; i行 < 10; i行++)
+                for (i行 = 0; i行 < GAME.Iマップ高; i行++)
                 {
                     // Columns 0 and 9 and row 9 are kept, so on a missing file they keep their
                     // earlier values, zero on first load.
@@ -502,7 +499,7 @@ namespace baloon
                         //迂回路だけ初期化しない
                         if (i行 < 9)
                         {
-                            iマップデータ[i行, i列, i面] = 0;
+                            iマップデータ[i行, i列, i面] = GAME.IＢＬ＿空;
                         }
                     }
                 }
@@ -534,7 +531,7 @@ namespace baloon
                             {
 
                                 //マップデータ格納
-                                for (i列 = 0; i列 < 10; i列++)
+                                for (i列 = 0; i列 < GAME.Iマップ幅; i列++)
                                 {
                                     iマップデータ[i行, i列, i面] = int.Parse(sData[i列]);
                                 }
@@ -604,14 +601,14 @@ namespace baloon
 
 
                 //マップデータ
-                for (i面 = 0; i面 < 10; i面++)
+                for (i面 = 0; i面 < GAME.Iマップ層; i面++)
                 {
                     // Written layer by layer, 10 rows of 10 values each, with no header, in the
                     // order ReadData expects.
-                    for (i行 = 0; i行 < 10; i行++)
+                    for (i行 = 0; i行 < GAME.Iマップ高; i行++)
                     {
                         sLineData = string.Empty;
-                        for (i列 = 0; i列 < 10; i列++)
+                        for (i列 = 0; i列 < GAME.Iマップ幅; i列++)
                         {
                             sLineData += iマップデータ[i行, i列, i面];
                             //行の最後にはカンマを付けない
