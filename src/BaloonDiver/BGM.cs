@@ -7,7 +7,7 @@ namespace baloon
     class BGM
     {
 
-        int[] iＢＧＭＳＨ = new int[2];         //ＢＧＭサウンドハンドル
+        int[] iＢＧＭＳＨ = new int[GAME.IＢＧＭＳＨ最大数];         //ＢＧＭサウンドハンドル
 
 
         //＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿
@@ -18,7 +18,7 @@ namespace baloon
         public void Load()
         {
             // The handle is stored as returned; Play assumes Load ran first.
-            iＢＧＭＳＨ[0] = DxLibDLL.DX.LoadSoundMem("sound\\baloon_satge.ogg");
+            iＢＧＭＳＨ[GAME.IＢＧＭ＿ステージ１] = DxLibDLL.DX.LoadSoundMem("sound\\baloon_satge.ogg");
         }
 
         //＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿
@@ -43,7 +43,7 @@ namespace baloon
         public void Stop()
         {
             // Only sounds that report as playing are stopped.
-            for ( int cnt = 0; cnt < 2 ; cnt++ )
+            for ( int cnt = 0; cnt < GAME.IＢＧＭＳＨ最大数 ; cnt++ )
             {
                 if (DxLibDLL.DX.CheckSoundMem(iＢＧＭＳＨ[cnt]) == 1)
                 {

@@ -194,7 +194,7 @@ namespace baloon
 		public static int[] iブロックＧＨ = new int [Iブロック最大数];
 		public static int[,] iプレイヤーＧＨ = new int[4,2];
 		private static int[] iＰ表情ＧＨ = new int[3];
-		public static int[] i風船ＧＨ = new int[5];
+		public static int[] i風船ＧＨ = new int[I最大風船数];
 		public static int[] iクリアＧＨ = new int[6];
 		public static int[] iランクＧＨ = new int[6];
 		public static int[] iカウントＧＨ = new int[4];
@@ -397,7 +397,7 @@ namespace baloon
 			i背景ＧＨ[IＧＨ背＿ＳＧ] = DX.LoadGraph(S画像フォルダ + "bg_sg.png");
 			
 
-			iブロックＧＨ[0] = 0;
+			iブロックＧＨ[IＢＬ＿空] = 0;
 			for(int i = 1; i < Iブロック最大数; i++)
 			{
 				iブロックＧＨ[i] = DX.LoadGraph(S画像フォルダ + "block" + i.ToString() + ".png");
@@ -412,11 +412,11 @@ namespace baloon
 			iプレイヤーＧＨ[3,0] = DX.LoadGraph(S画像フォルダ + "player41.png");
 			iプレイヤーＧＨ[3,1] = DX.LoadGraph(S画像フォルダ + "player42.png");
 			
-			iＰ表情ＧＨ[0] = DX.LoadGraph(S画像フォルダ + "pface_nikkori.png");
-			iＰ表情ＧＨ[1] = DX.LoadGraph(S画像フォルダ + "pface_ehhen.png");
-			iＰ表情ＧＨ[2] = DX.LoadGraph(S画像フォルダ + "pface_awaawa.png");
+			iＰ表情ＧＨ[IＧＨ表情＿笑顔] = DX.LoadGraph(S画像フォルダ + "pface_nikkori.png");
+			iＰ表情ＧＨ[IＧＨ表情＿得意] = DX.LoadGraph(S画像フォルダ + "pface_ehhen.png");
+			iＰ表情ＧＨ[IＧＨ表情＿動揺] = DX.LoadGraph(S画像フォルダ + "pface_awaawa.png");
 				
-			for(int i = 0; i < 5; i++)
+			for(int i = 0; i < I最大風船数; i++)
 			{
 				i風船ＧＨ[i] = DX.LoadGraph(S画像フォルダ + "baloon" + (i + 1).ToString() + ".png");
 			}
@@ -440,7 +440,7 @@ namespace baloon
 			{
 				// Cuts the 10x15 cells for 0..9 from one horizontal strip, so the strip has to
 				// hold the digits side by side in that order.
-				i数字ＧＨ[i] = DX.DerivationGraph(i * 10,0 , 10, 15, i数字一括ＧＨ);
+				i数字ＧＨ[i] = DX.DerivationGraph(i * I数値画像幅,0 , I数値画像幅, I数値画像高, i数字一括ＧＨ);
 			}
 			
 			return 0;
@@ -969,13 +969,11 @@ namespace baloon
 			// Scale for ground objects: 1 at altitude 0, near 0 at the top. At altitude 49999 it
 			// is about 0.5, so a half-size of 50 draws as 25.
 			dbX倍率 = (double)(I高度 - plプレイヤー.GetZ()) / I高度;
-			DX.DrawGraph(600, 0, i汎用ＧＨ[IＧＨ汎＿枠], DX.TRUE);
+			DX.DrawGraph(I枠ベースＸ, I枠ベースＹ, i汎用ＧＨ[IＧＨ汎＿枠], DX.TRUE);
 			DX.DrawGraph(0, 0, i背景ＧＨ[IＧＨ背＿砂漠], DX.FALSE);
 			
-			// The lake is sized with the pyramid's half-size; both are 50, so the result is the
-			// same.
-			iWidth = (int)(IピラミッドＨサイズ * dbX倍率);
-			iHeight = (int)(IピラミッドＨサイズ * dbX倍率);
+			iWidth = (int)(I湖Ｈサイズ * dbX倍率);
+			iHeight = (int)(I湖Ｈサイズ * dbX倍率);
 			DX.DrawExtendGraph(I湖Ｘ - iWidth, I湖Ｙ - iHeight, I湖Ｘ + iWidth, I湖Ｙ + iHeight, i背景ＧＨ[IＧＨ背＿湖], DX.TRUE);
 			
 			iWidth = (int)(IピラミッドＨサイズ * dbX倍率);
@@ -1019,7 +1017,7 @@ namespace baloon
 			if(iゲーム状態 == I状態＿イベント)
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 128);
-				DX.DrawGraph(25, 20, i汎用ＧＨ[IＧＨ汎＿汎用窓], DX.TRUE);
+				DX.DrawGraph(I窓ベースＸ, I窓ベースＹ, i汎用ＧＨ[IＧＨ汎＿汎用窓], DX.TRUE);
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
 				if(iイベントキャラ == IＧＨ表情＿笑顔)
 				{
@@ -1101,7 +1099,7 @@ namespace baloon
 			{
 				DX.DrawBox(190, 250, 410, 350, DX.GetColor(0, 0, 0), DX.TRUE);
 				DX.DrawString(215, 260, "ＧＡＭＥ　ＯＶＥＲ", DX.GetColor(255, 255, 0));
-				if(iオーバーカウンタ >= 60)
+				if(iオーバーカウンタ >= I最大オーバーカウンタ)
 				{
 					DX.DrawString(215, 290, "     リトライ     ", DX.GetColor(255, 255, 255));
 					DX.DrawString(215, 320, "     タイトルに戻る", DX.GetColor(255, 255, 255));
