@@ -53,7 +53,7 @@ namespace baloon
 		public static int[] I風船Ｙ = {-20, -6, -6, 16, 16};
 		public const int I最大風船数 = 5;
 		public const int I最大風船カウンタ = 60;
-		public const double I風船増加加速度 = 0.018;
+		public const double D風船増加加速度 = 0.018;
 //	湖関係
 		public const int I湖Ｈサイズ = 50;
 		public const int I湖Ｘ = 150;
@@ -65,7 +65,7 @@ namespace baloon
 //	サウンドジェム関係
 		public const int IＳＧＨサイズ = 16;
 //	対象定数
-		private static string[] Iマップモード名 = {"通常", "ユーザー"};
+		private static string[] Sマップモード名 = {"通常", "ユーザー"};
 		private static string[] S難易度名 = {"ＥＡＳＹ", "ＮＯＭＡＬ", "ＨＡＲＤ"};
 //----------------------------------------------------------------------------
 //	静的定数
@@ -85,8 +85,8 @@ namespace baloon
 		private const int I最大オーバーカウンタ = 60;
 		private const int I最大クリアカウンタ = 60 * 4;
 
-		private const int Sテキストバッファ幅 = 25;
-		private const int Sテキストバッファ高 = 5;
+		private const int Iテキストバッファ幅 = 25;
+		private const int Iテキストバッファ高 = 5;
 		private const int I文字表示時間 = 3;
 		private const int I点滅時間 = 10;
 		
@@ -228,13 +228,13 @@ namespace baloon
 		private static int iイベント番号 = 0;
 		private static bool bイベント終了フラグ = false;
 		private static System.Collections.ArrayList as文章 = new System.Collections.ArrayList();
-		private static string[] sテキストバッファ = new string[Sテキストバッファ高];
+		private static string[] sテキストバッファ = new string[Iテキストバッファ高];
 		private static int  iイベントキャラ = 0;
 		private static int  iイベントＣタイプ = 0;
 		private static bool bキーウェイトフラグ = false;
 		private static int i文字表示カウンタ = 0;
 		private static int i点滅カウンタ = 0;
-		private static bool i点滅スイッチ = false;
+		private static bool b点滅スイッチ = false;
 		private static int i描画カーソルＸ = 0;
 		private static int i描画カーソルＹ = 0;
 		private static int i参照行位置 = 0;
@@ -576,7 +576,7 @@ namespace baloon
 			DX.DrawString(320, 400, "ゲームスタート", DX.GetColor(255, 255, 255));
 			DX.DrawString(320, 430, "　難易度：" + S難易度名[i難易度], DX.GetColor(255, 255, 255));
 			DX.DrawString(320, 460, "マップエディット", DX.GetColor(255, 255, 255));
-			DX.DrawString(320, 490, "　マップ：" + Iマップモード名[iマップモード], DX.GetColor(255, 255, 255));
+			DX.DrawString(320, 490, "　マップ：" + Sマップモード名[iマップモード], DX.GetColor(255, 255, 255));
 			DX.DrawString(320, 520, "キーコンフィグ", DX.GetColor(255, 255, 255));
 			DX.DrawString(320, 550, "終了", DX.GetColor(255, 255, 255));
 			DX.DrawString(290, 400 + IＰＣ実ＨサイズＹ * iカーソル位置, "⇒", DX.GetColor(255, 255, 255));
@@ -670,7 +670,7 @@ namespace baloon
 						
 					}
 				}
-				DrawKeyConfigInit();
+				DrawKeyConfigScreen();
 				
 				seＳＥ.Play();
 				
@@ -682,7 +682,7 @@ namespace baloon
 			return -1;
 		}
 		
-		private static void DrawKeyConfigInit()
+		private static void DrawKeyConfigScreen()
 		{
 			DX.ClearDrawScreen();
 			DX.DrawString(330, 100, "キーコンフィグ", DX.GetColor(255, 255, 255));
@@ -842,7 +842,7 @@ namespace baloon
 					as文章.Add("@次こそはゲットしましょう！BE");
 				}
 			}
-			for(int i = 0; i < Sテキストバッファ高; i++)
+			for(int i = 0; i < Iテキストバッファ高; i++)
 			{
 				sテキストバッファ[i] = string.Empty; 
 			}
@@ -943,13 +943,13 @@ namespace baloon
 			
 			// Once the cursor passes the last of the 5 rows, every row scrolls up by one and the
 			// last row is cleared, leaving the cursor on the bottom row.
-			if(i描画カーソルＹ >= Sテキストバッファ高)
+			if(i描画カーソルＹ >= Iテキストバッファ高)
 			{
-				for(int i = 1; i < Sテキストバッファ高; i++)
+				for(int i = 1; i < Iテキストバッファ高; i++)
 				{
 					sテキストバッファ[i - 1] = sテキストバッファ[i];
 				}
-				sテキストバッファ[Sテキストバッファ高 - 1] = string.Empty;
+				sテキストバッファ[Iテキストバッファ高 - 1] = string.Empty;
 				i描画カーソルＹ--;
 			}
 		}
@@ -1025,7 +1025,7 @@ namespace baloon
 					// while iイベントキャラ is the smiling face.
 					DX.DrawExtendGraph(IＰＣ実ＨサイズＹ, 40, 64 + IＰＣ実ＨサイズＹ, 64 + 40, iＰ表情ＧＨ[iイベントＣタイプ], DX.TRUE);
 				}
-				for(int i = 0; i < Sテキストバッファ高; i++)
+				for(int i = 0; i < Iテキストバッファ高; i++)
 				{
 					DX.DrawString(100, IＰＣ実ＨサイズＹ + i * 17, sテキストバッファ[i], DX.GetColor(255, 255, 255));
 				}
@@ -1034,10 +1034,10 @@ namespace baloon
 					if(i点滅カウンタ > I点滅時間)
 					{
 						i点滅カウンタ = 0;
-						i点滅スイッチ = !i点滅スイッチ;
+						b点滅スイッチ = !b点滅スイッチ;
 					}
 					i点滅カウンタ++;
-					if(i点滅スイッチ)
+					if(b点滅スイッチ)
 						DX.DrawString(100 + i描画カーソルＸ * 17, IＰＣ実ＨサイズＹ + i描画カーソルＹ * 17, "▼", DX.GetColor(255, 255, 255));
 				}
 				if(iイベント番号 == Iイベント＿ゲームクリア)

@@ -19,8 +19,8 @@ namespace baloon
         double d最高落下速度 = 0;           //実験用に最高落下速度チェック用に作成
 
         bool[] b風船使用フラグ = new bool[GAME.I最大風船数];   //風船使用中かどうか
-        int[] b風船カウンタ = new int[GAME.I最大風船数];       //風船制御用カウンタ
-        double[] b風船加速度 = new double[GAME.I最大風船数];   //風船の加速度
+        int[] i風船カウンタ = new int[GAME.I最大風船数];       //風船制御用カウンタ
+        double[] d風船加速度 = new double[GAME.I最大風船数];   //風船の加速度
 
         //＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿＿
         //
@@ -88,8 +88,8 @@ namespace baloon
             d最高落下速度 = 0.0;
             for ( int cnt = 0; cnt < GAME.I最大風船数 ; cnt++ ){
                 b風船使用フラグ[cnt] = false;
-                b風船カウンタ[cnt] = 0;
-                b風船加速度[cnt] = 0;
+                i風船カウンタ[cnt] = 0;
+                d風船加速度[cnt] = 0;
             }
         }
 
@@ -153,17 +153,17 @@ namespace baloon
                 {
                     // Past 60 the counter stops, so lift stays at its last value. BurstBaloon sets
                     // 60 with lift 0, leaving a slot that counts as in use but adds nothing.
-                    if (b風船カウンタ[cnt] < GAME.I最大風船カウンタ)
+                    if (i風船カウンタ[cnt] < GAME.I最大風船カウンタ)
                     {
-                        b風船カウンタ[cnt]++;   //風船制御用カウンタを進める
-                        if (b風船カウンタ[cnt] % 10 == 0)
+                        i風船カウンタ[cnt]++;   //風船制御用カウンタを進める
+                        if (i風船カウンタ[cnt] % 10 == 0)
                         {
-                            b風船加速度[cnt] += GAME.I風船増加加速度;
+                            d風船加速度[cnt] += GAME.D風船増加加速度;
                         }
                     }
 
                     //プレイヤー速度に風船の加速度を反映させる
-                    d落下速度 -= b風船加速度[cnt];
+                    d落下速度 -= d風船加速度[cnt];
 
                 }
             }
@@ -312,8 +312,8 @@ namespace baloon
                     // Slots are never cleared except by Init, so a burst balloon still fills its
                     // slot for the rest of the run.
                     b風船使用フラグ[cnt] = true;    //風船使用中にする
-                    b風船カウンタ[cnt] = 0;         //カウンタを初期化
-                    b風船加速度[cnt] = 0.0;         //加速度を初期化
+                    i風船カウンタ[cnt] = 0;         //カウンタを初期化
+                    d風船加速度[cnt] = 0.0;         //加速度を初期化
                     GAME.seＳＥ.FlagOn(GAME.IＳＥ＿風船膨張);
                     break;
                 }
@@ -331,11 +331,11 @@ namespace baloon
             {
                 // Lift is 0 for the first 9 frames after inflating, so a fresh balloon cannot be
                 // burst yet; after bursting, lift 0 keeps the slot from matching again.
-                if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0 )
+                if (b風船使用フラグ[cnt] == true && d風船加速度[cnt] != 0 )
                 {
                     // Counter 60 blocks further lift growth, so the slot stays spent.
-                    b風船カウンタ[cnt] = GAME.I最大風船カウンタ;   //風船制御用カウンタを上限にして風船を破裂させる
-                    b風船加速度[cnt] = 0;                   //風船加速度をリセット
+                    i風船カウンタ[cnt] = GAME.I最大風船カウンタ;   //風船制御用カウンタを上限にして風船を破裂させる
+                    d風船加速度[cnt] = 0;                   //風船加速度をリセット
                     GAME.seＳＥ.FlagOn(GAME.IＳＥ＿風船破裂);
                     break;
                 }
@@ -399,7 +399,7 @@ namespace baloon
             // drawn.
             for (int cnt = 0; cnt < GAME.I最大風船数; cnt++)
             {
-                if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0)
+                if (b風船使用フラグ[cnt] == true && d風船加速度[cnt] != 0)
                 {
                     i使ってる風船数++;
                 }
@@ -427,7 +427,7 @@ namespace baloon
             // The balloon index picks both the offset around the player and the graphic.
             for (int cnt = 0; cnt < GAME.I最大風船数; cnt++)
             {
-                if (b風船使用フラグ[cnt] == true && b風船加速度[cnt] != 0)
+                if (b風船使用フラグ[cnt] == true && d風船加速度[cnt] != 0)
                 {
                     DxLibDLL.DX.DrawGraph(
                         (int)(dＸ + GAME.I風船Ｘ[ cnt ] - GAME.I風船Ｈサイズ),
