@@ -73,7 +73,7 @@ namespace Baloon
             balon = new Balon();
             balon.pozycja = new Vector2(100, 40);
 
-            LayoutUpdated += MainPage_LayoutUpdated;
+            LayoutUpdated += GamePage_LayoutUpdated;
 
             content = (Application.Current as App).Content;
 
@@ -91,7 +91,7 @@ namespace Baloon
         /// Rebuilds the renderer that turns the Silverlight page into a texture only when the page
         /// size changes, and skips the zero sizes seen during layout.
         /// </summary>
-        private void MainPage_LayoutUpdated(object sender, EventArgs e)
+        private void GamePage_LayoutUpdated(object sender, EventArgs e)
         {
             int w = (int)base.ActualWidth;
             int h = (int)base.ActualHeight;

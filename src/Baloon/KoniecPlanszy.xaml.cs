@@ -47,8 +47,8 @@ namespace Baloon
             listaChmur = new List<Chmura>();
             DodajChmuryStart();
             InitializeComponent();
-            LayoutUpdated += new EventHandler(MainPage_LayoutUpdated);
-            BackKeyPress += new EventHandler<System.ComponentModel.CancelEventArgs>(MainPage_BackKeyPress);
+            LayoutUpdated += new EventHandler(KoniecPlanszy_LayoutUpdated);
+            BackKeyPress += new EventHandler<System.ComponentModel.CancelEventArgs>(KoniecPlanszy_BackKeyPress);
             this.content = (Application.Current as App).Content;
 
             timer = new GameTimer();
@@ -60,8 +60,8 @@ namespace Baloon
         }
         #endregion
 
-        #region MainPage_LayoutUpdated
-        private void MainPage_LayoutUpdated(object sender, EventArgs e)
+        #region KoniecPlanszy_LayoutUpdated
+        private void KoniecPlanszy_LayoutUpdated(object sender, EventArgs e)
         {
             int width = (int)base.ActualWidth;
             int height = (int)base.ActualHeight;
@@ -111,8 +111,8 @@ namespace Baloon
             base.OnNavigatedFrom(e);
         }
         #endregion
-        #region MainPage_BackKeyPress
-        private void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
+        #region KoniecPlanszy_BackKeyPress
+        private void KoniecPlanszy_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // The level select replaces the phone's own back navigation.
             e.Cancel = true;

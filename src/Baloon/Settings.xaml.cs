@@ -43,7 +43,7 @@ namespace Baloon
             DodajChmuryStart();
 
             InitializeComponent();
-            LayoutUpdated += MainPage_LayoutUpdated;
+            LayoutUpdated += Settings_LayoutUpdated;
 
             content = (Application.Current as App).Content;
 
@@ -54,7 +54,7 @@ namespace Baloon
             timer.Draw += OnDraw;
         }
 
-        private void MainPage_LayoutUpdated(object sender, EventArgs e)
+        private void Settings_LayoutUpdated(object sender, EventArgs e)
         {
             int w = (int)base.ActualWidth;
             int h = (int)base.ActualHeight;
@@ -95,7 +95,7 @@ namespace Baloon
         /// <summary>
         /// The back key navigates to the main page, in place of the phone's own back navigation.
         /// </summary>
-        private void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
+        private void Settings_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
             e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
@@ -104,8 +104,8 @@ namespace Baloon
         private void OnUpdate(object sender, GameTimerEventArgs e)
         {
             // Removing before adding keeps one subscription, though this runs on every update.
-            this.BackKeyPress -= new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.MainPage_BackKeyPress);
-            this.BackKeyPress += new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.MainPage_BackKeyPress);
+            this.BackKeyPress -= new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.Settings_BackKeyPress);
+            this.BackKeyPress += new System.EventHandler<System.ComponentModel.CancelEventArgs>(this.Settings_BackKeyPress);
             UpdateSprite(e);
         }
 

@@ -53,7 +53,7 @@ namespace Baloon.Game
 
             // The UI renderer needs the page's real size, which is only known after layout. It is
             // created in that handler, not here.
-            this.LayoutUpdated += new EventHandler(MainPage_LayoutUpdated);
+            this.LayoutUpdated += new EventHandler(WyborPlanszy_LayoutUpdated);
 
             // Get the content manager from the application,
             content = (Application.Current as App).Content;
@@ -70,7 +70,7 @@ namespace Baloon.Game
         /// Rebuilds the texture that the Silverlight controls are rendered into whenever the page
         /// size changes. It is skipped while the size is zero or unchanged.
         /// </summary>
-        void MainPage_LayoutUpdated(object sender, EventArgs e)
+        void WyborPlanszy_LayoutUpdated(object sender, EventArgs e)
         {
             int width = (int)ActualWidth;
             int height = (int)ActualHeight;
@@ -131,7 +131,7 @@ namespace Baloon.Game
         /// Back from this page always goes to MainPage, not to whatever page is below it in the
         /// back stack: the phone's own back navigation is cancelled.
         /// </summary>
-        void MainPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
+        void WyborPlanszy_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
             e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
@@ -141,8 +141,8 @@ namespace Baloon.Game
         {
             // Removing before adding keeps exactly one subscription, even though this runs on
             // every update.
-            BackKeyPress -= MainPage_BackKeyPress;
-            BackKeyPress += MainPage_BackKeyPress;
+            BackKeyPress -= WyborPlanszy_BackKeyPress;
+            BackKeyPress += WyborPlanszy_BackKeyPress;
             UpdateSprite(e);
         }
 
