@@ -180,14 +180,14 @@ namespace Baloon
             UpdateSprite(e);
         }
 
-        private void DrawDebugLine(Vector2 vector2, Vector2 vector2_2)
+        private void DrawDebugLine(Vector2 pozycjaBalonu, Vector2 punktDotyku)
         {
             Line line = new Line();
             gameCanvas.Children.Clear();
-            line.X1 = vector2.X + 15;
-            line.X2 = vector2_2.X;
-            line.Y1 = vector2.Y + 20;
-            line.Y2 = vector2_2.Y;
+            line.X1 = pozycjaBalonu.X + 15;
+            line.X2 = punktDotyku.X;
+            line.Y1 = pozycjaBalonu.Y + 20;
+            line.Y2 = punktDotyku.Y;
 
             line.Stroke = new SolidColorBrush(Colors.Red);
             line.StrokeThickness = 1;
@@ -287,12 +287,12 @@ namespace Baloon
             listaBlokow.Clear();
             // The level text is a comma-separated list of block numbers; x gives each block its
             // place in that order.
-            string daneLevelus = Levele.listaLeveli[numerLevelu];
+            string tekstLevelu = Levele.listaLeveli[numerLevelu];
 
             int x = 0;
-            if(daneLevelus != null)
+            if(tekstLevelu != null)
             {
-                string[] daneLevelu = daneLevelus.Split(new char[] { ',' });
+                string[] daneLevelu = tekstLevelu.Split(new char[] { ',' });
                 BlokPlanszy bl;
 
                 foreach (string dl in daneLevelu)
