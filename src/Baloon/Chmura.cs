@@ -28,8 +28,7 @@ namespace Baloon
         /// </summary>
         public int LosowaniePredkosc()
          {
-             int predkosc = losowanie.Next(1,3);
-             return predkosc;
+             return losowanie.Next(1,3);
          }
 
         /// <summary>
@@ -37,8 +36,7 @@ namespace Baloon
         /// </summary>
         public int LosowaniePozycjY(int max)
          {
-             int pozycjaY = losowanie.Next(1, max);
-             return pozycjaY;
+             return losowanie.Next(1, max);
          }
 
         /// <summary>
@@ -47,7 +45,7 @@ namespace Baloon
         /// </summary>
         public void LosowaniePozycjMenu()
          {
-             pozycja = new Vector2(-500f,(float)LosowaniePozycjY(500));
+             pozycja = new Vector2(-500f,LosowaniePozycjY(500));
          }
 
         /// <summary>
@@ -56,7 +54,7 @@ namespace Baloon
         /// </summary>
         public void LosowaniePozycjMenuStart()
          {
-             pozycja = new Vector2(LosowaniePozycjY(500),(float)LosowaniePozycjY(500));
+             pozycja = new Vector2(LosowaniePozycjY(500),LosowaniePozycjY(500));
          }
 
         /// <summary>

@@ -17,8 +17,8 @@ namespace Baloon.Game
         public Gwiazda()
         {
             // A new star gets a random pixel position, X in 0 to 479 and Y in 0 to 799.
-            this.pozycja.X = (float)KlasaPomocnicza.rn.Next(0, 480);
-            this.pozycja.Y = (float)KlasaPomocnicza.rn.Next(0, 800);
+            this.pozycja.X = KlasaPomocnicza.rn.Next(0, 480);
+            this.pozycja.Y = KlasaPomocnicza.rn.Next(0, 800);
             this.nrGw = 1;
         }
     }

@@ -10,7 +10,7 @@ namespace Baloon.Game
 
         public UstawieniePozycji()
         {
-            this.pozycja = new Vector2((float) 0.0f, (float) 0.0f);
+            this.pozycja = new Vector2(0.0f, 0.0f);
         }
 
         public Vector2 Ustawienie(int i)
@@ -27,7 +27,7 @@ namespace Baloon.Game
                 this.x = -20;
                 this.y = -20;
             }
-            this.pozycja = new Vector2((float) this.x, (float) this.y);
+            this.pozycja = new Vector2(this.x, this.y);
             return this.pozycja;
         }
     }
