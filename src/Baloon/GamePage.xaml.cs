@@ -115,7 +115,7 @@ namespace Baloon
         {
             // Sharing mode lets XNA draw on the page's graphics device; it is switched off again
             // in OnNavigatedFrom.
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, true);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(true);
 
             spriteBatch = new SpriteBatch(SharedGraphicsDeviceManager.Current.GraphicsDevice);
             ballonSound = content.Load<SoundEffect>("balloon");
@@ -131,7 +131,7 @@ namespace Baloon
             timer.Stop();
             spriteBatch.Dispose();
 
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(false);
 
             base.OnNavigatedFrom(e);
         }

@@ -75,7 +75,7 @@ namespace Baloon
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             // Lets XNA share the Silverlight graphics device while this page is shown.
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, true);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(true);
             spriteBatch = new SpriteBatch(SharedGraphicsDeviceManager.Current.GraphicsDevice);
 
             timer.Start();
@@ -88,7 +88,7 @@ namespace Baloon
             spriteBatch.Dispose();
 
             // Sharing is turned off on leaving, so the next page can enable it again.
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(false);
             base.OnNavigatedFrom(e);
         }
 

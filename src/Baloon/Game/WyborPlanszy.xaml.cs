@@ -102,7 +102,7 @@ namespace Baloon.Game
         /// </summary>
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, true);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(true);
 
             spriteBatch = new SpriteBatch(SharedGraphicsDeviceManager.Current.GraphicsDevice);
 
@@ -123,7 +123,7 @@ namespace Baloon.Game
         {
             timer.Stop();
             spriteBatch.Dispose();
-            GraphicsDeviceExtensions.SetSharingMode(SharedGraphicsDeviceManager.Current.GraphicsDevice, false);
+            SharedGraphicsDeviceManager.Current.GraphicsDevice.SetSharingMode(false);
             base.OnNavigatedFrom(e);
         }
 
