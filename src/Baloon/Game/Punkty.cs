@@ -120,8 +120,8 @@ namespace Baloon.Game
             if (!IsolatedStorageFile.GetUserStoreForApplication().FileExists("myFile.txt"))
             {
                 IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
-                StreamWriter sr = new StreamWriter(new IsolatedStorageFileStream("myFile.txt", FileMode.Create, store));
-                sr.Close();
+                StreamWriter sw = new StreamWriter(new IsolatedStorageFileStream("myFile.txt", FileMode.Create, store));
+                sw.Close();
             }
         }
 
@@ -130,8 +130,8 @@ namespace Baloon.Game
             if (!IsolatedStorageFile.GetUserStoreForApplication().FileExists("myFileTrial.txt"))
             {
                 IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
-                StreamWriter sr = new StreamWriter(new IsolatedStorageFileStream("myFileTrial.txt", FileMode.Create, store));
-                sr.Close();
+                StreamWriter sw = new StreamWriter(new IsolatedStorageFileStream("myFileTrial.txt", FileMode.Create, store));
+                sw.Close();
             }
         }
 
@@ -171,10 +171,10 @@ namespace Baloon.Game
             {
                 IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
                 IsolatedStorageFileStream strumien = store.OpenFile("myFile.txt", FileMode.Open, FileAccess.Read);
-                using (StreamReader sw = new StreamReader(strumien))
+                using (StreamReader sr = new StreamReader(strumien))
                 {
-                    this.obiekDoZapisu = sw.ReadLine();
-                    sw.Close();
+                    this.obiekDoZapisu = sr.ReadLine();
+                    sr.Close();
                 }
             }
         }
@@ -185,10 +185,10 @@ namespace Baloon.Game
             {
                 IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
                 IsolatedStorageFileStream strumien = store.OpenFile("myFileTrial.txt", FileMode.Open, FileAccess.Read);
-                using (StreamReader sw = new StreamReader(strumien))
+                using (StreamReader sr = new StreamReader(strumien))
                 {
-                    this.obiekDoZapisu = sw.ReadLine();
-                    sw.Close();
+                    this.obiekDoZapisu = sr.ReadLine();
+                    sr.Close();
                 }
             }
         }
